@@ -1,7 +1,8 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
-// The main window: the cable's port, Read and Write, and a row for each of the radio's 16 channels.
+// The main window: the cable's port, Read and Write, a row for each of the radio's 16 channels, the selected
+// channel's editor under them and the settings beside them.
 sealed class MainForm : System.Windows.Forms.Form
 {
 	internal CalibrationData calibration;
@@ -11,6 +12,14 @@ sealed class MainForm : System.Windows.Forms.Form
 	internal System.Windows.Forms.ToolStripButton readButton;
 	internal System.Windows.Forms.ToolStripButton writeButton;
 	internal System.Windows.Forms.ListView list;
+	internal NumericTextBox startBox;
+	internal NumericTextBox endBox;
+	internal System.Windows.Forms.ComboBox kindBox;
+	internal System.Windows.Forms.NumericUpDown[] valueBoxes;
+	internal System.Windows.Forms.CheckBox[] flagBoxes;
+	internal System.Windows.Forms.Button applyButton;
+	internal System.Windows.Forms.NumericUpDown[] settingBoxes;
+	private int edited;
 	public MainForm()
 	{
 		this.Text = "VX2000";
@@ -23,6 +32,8 @@ sealed class MainForm : System.Windows.Forms.Form
 		this.list = new System.Windows.Forms.ListView();
 		this.list.View = View.Details;
 		this.list.FullRowSelect = true;
+		this.list.MultiSelect = false;
+		this.list.SelectedIndexChanged += this.SelectRow;
 		this.list.Dock = DockStyle.Fill;
 		foreach (string column in new string[] { "Channel", "Start", "End", "Offset", "Kind", "First", "Second", "Mode", "Enabled", "Locked", "Beep", "Inverted", "Status" })
 		{
@@ -44,8 +55,126 @@ sealed class MainForm : System.Windows.Forms.Form
 		this.writeButton = new System.Windows.Forms.ToolStripButton("Write", ImageResources.LoadBitmap02(), this.WriteClick);
 		System.Windows.Forms.ToolStrip tools = new System.Windows.Forms.ToolStrip();
 		tools.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.portBox, this.readButton, this.writeButton });
+		System.Windows.Forms.FlowLayoutPanel editor = new System.Windows.Forms.FlowLayoutPanel();
+		editor.Dock = DockStyle.Bottom;
+		editor.AutoSize = true;
+		this.startBox = (NumericTextBox)this.AddField(editor, "Start", new NumericTextBox());
+		this.endBox = (NumericTextBox)this.AddField(editor, "End", new NumericTextBox());
+		this.kindBox = (System.Windows.Forms.ComboBox)this.AddField(editor, "Kind", new System.Windows.Forms.ComboBox());
+		this.kindBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.kindBox.FormattingEnabled = true;
+		this.kindBox.Format += (sender, e) => e.Value = ((ConfigValue)e.ListItem).Text();
+		foreach (string kind in new string[] { "Off", "CTCSS", "DCS" })
+		{
+			ConfigValue item = new ConfigValue();
+			item.Number(this.kindBox.Items.Count);
+			item.Text(kind);
+			this.kindBox.Items.Add(item);
+		}
+		this.kindBox.SelectedIndex = 0;
+		this.valueBoxes = new System.Windows.Forms.NumericUpDown[] { this.AddUpDown(editor, "First", 127), this.AddUpDown(editor, "Second", 127), this.AddUpDown(editor, "Mode", 3) };
+		this.flagBoxes = new System.Windows.Forms.CheckBox[4];
+		string[] flags = new string[] { "Enabled", "Locked", "Beep", "Inverted" };
+		for (int i = 0; i < 4; i++)
+		{
+			this.flagBoxes[i] = new System.Windows.Forms.CheckBox();
+			this.flagBoxes[i].Text = flags[i];
+			this.flagBoxes[i].AutoSize = true;
+			editor.Controls.Add(this.flagBoxes[i]);
+		}
+		this.applyButton = new System.Windows.Forms.Button();
+		this.applyButton.Text = "Apply";
+		this.applyButton.Click += this.ApplyClick;
+		editor.Controls.Add(this.applyButton);
+		System.Windows.Forms.TableLayoutPanel settings = new System.Windows.Forms.TableLayoutPanel();
+		settings.Dock = DockStyle.Right;
+		settings.AutoSize = true;
+		settings.ColumnCount = 2;
+		string[] names = new string[] { "Flag0", "Flag1", "Flag2", "Flag3", "Flag4", "Flag5", "Flag6", "Flag7", "Count", "Level", "Enabled", "Type", "Value1", "Value2" };
+		int[] maxima = new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 3, 15, 1, 3, 63, 63 };
+		this.settingBoxes = new System.Windows.Forms.NumericUpDown[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			this.settingBoxes[i] = this.AddUpDown(settings, names[i], maxima[i]);
+			this.settingBoxes[i].ValueChanged += this.ChangeSetting;
+		}
+		// Pack does not write Value1 and Value2: they are shown, not edited.
+		this.settingBoxes[12].Enabled = false;
+		this.settingBoxes[13].Enabled = false;
 		this.Controls.Add(this.list);
+		this.Controls.Add(settings);
+		this.Controls.Add(editor);
 		this.Controls.Add(tools);
+	}
+	private System.Windows.Forms.Control AddField(System.Windows.Forms.Control panel, string name, System.Windows.Forms.Control field)
+	{
+		System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+		label.Text = name;
+		label.AutoSize = true;
+		field.Name = name;
+		panel.Controls.Add(label);
+		panel.Controls.Add(field);
+		return field;
+	}
+	private System.Windows.Forms.NumericUpDown AddUpDown(System.Windows.Forms.Control panel, string name, int maximum)
+	{
+		System.Windows.Forms.NumericUpDown box = new System.Windows.Forms.NumericUpDown();
+		box.Maximum = maximum;
+		box.Width = 50;
+		return (System.Windows.Forms.NumericUpDown)this.AddField(panel, name, box);
+	}
+	private void SelectRow(object sender, EventArgs e)
+	{
+		if (this.list.SelectedIndices.Count == 0)
+		{
+			return;
+		}
+		this.edited = this.list.SelectedIndices[0];
+		MeasurementPacket packet = this.packets[this.edited];
+		this.startBox.Text = packet.Start().ToString();
+		this.endBox.Text = packet.End().ToString();
+		this.kindBox.SelectedIndex = packet.Kind();
+		this.valueBoxes[0].Value = packet.FirstValue();
+		this.valueBoxes[1].Value = packet.SecondValue();
+		this.valueBoxes[2].Value = packet.Mode();
+		this.flagBoxes[0].Checked = packet.Enabled() == 1;
+		this.flagBoxes[1].Checked = packet.Locked() == 1;
+		this.flagBoxes[2].Checked = packet.Beep() == 1;
+		this.flagBoxes[3].Checked = packet.Inverted() == 1;
+	}
+	private void ApplyClick(object sender, EventArgs e)
+	{
+		double start;
+		double end;
+		if (!double.TryParse(this.startBox.Text, out start) || !double.TryParse(this.endBox.Text, out end) || start < 0.0 || end < 0.0 || start >= 1000.0 || end >= 1000.0)
+		{
+			MessageBox.Show(this, "Start and End must be frequencies from 0 to below 1000.", "Apply failed");
+			return;
+		}
+		MeasurementPacket packet = this.packets[this.edited];
+		packet.Kind(((ConfigValue)this.kindBox.SelectedItem).Number());
+		packet.FirstValue((int)this.valueBoxes[0].Value);
+		packet.SecondValue((int)this.valueBoxes[1].Value);
+		packet.Mode((int)this.valueBoxes[2].Value);
+		packet.Enabled(this.flagBoxes[0].Checked ? 1 : 0);
+		packet.Locked(this.flagBoxes[1].Checked ? 1 : 0);
+		packet.Beep(this.flagBoxes[2].Checked ? 1 : 0);
+		packet.Inverted(this.flagBoxes[3].Checked ? 1 : 0);
+		packet.PackFlags();
+		// Parse reads Kind from bit 7 of payload[2] and payload[5], which PackValues keeps.
+		int kindBit = packet.Kind() == 2 ? 128 : 0;
+		packet.payload[2] = (byte)((packet.payload[2] & 127) | kindBit);
+		packet.payload[5] = (byte)((packet.payload[5] & 127) | kindBit);
+		packet.PackValues();
+		packet.EncodeBcd(6, start);
+		packet.EncodeBcd(9, end);
+		packet.Parse();
+		this.ShowRow(this.edited);
+	}
+	private void ChangeSetting(object sender, EventArgs e)
+	{
+		System.Windows.Forms.NumericUpDown box = (System.Windows.Forms.NumericUpDown)sender;
+		typeof(StatusRecord).GetMethod(box.Name, new Type[] { typeof(int) }).Invoke(this.status, new object[] { (int)box.Value });
 	}
 	private void ShowRow(int index)
 	{
@@ -55,7 +184,9 @@ sealed class MainForm : System.Windows.Forms.Form
 		{
 			texts = new string[] { texts[0], packet.StartText(), packet.EndText(), new string[] { string.Empty, "-", "+" }[packet.Trend()] + packet.DifferenceText(), packet.Kind().ToString(), packet.FirstValue().ToString(), packet.SecondValue().ToString(), packet.Mode().ToString(), packet.Enabled().ToString(), packet.Locked().ToString(), packet.Beep().ToString(), packet.Inverted().ToString(), packet.Status().ToString() };
 		}
+		bool selected = this.list.Items[index].Selected;
 		this.list.Items[index] = new System.Windows.Forms.ListViewItem(texts);
+		this.list.Items[index].Selected = selected;
 	}
 	private void ReadClick(object sender, EventArgs e)
 	{
@@ -66,6 +197,10 @@ sealed class MainForm : System.Windows.Forms.Form
 		}
 		Array.Copy(image, this.status.bytes, 10);
 		this.status.Parse();
+		foreach (System.Windows.Forms.NumericUpDown box in this.settingBoxes)
+		{
+			box.Value = (int)typeof(StatusRecord).GetMethod(box.Name, Type.EmptyTypes).Invoke(this.status, null);
+		}
 		for (int i = 0; i < 16; i++)
 		{
 			Array.Copy(image, 10 + 15 * i, this.packets[i].payload, 0, 15);

@@ -466,6 +466,21 @@ sealed class MeasurementPacket
 		this.decodedValue = Convert.ToDouble(text);
 		return text;
 	}
+	// The inverse of DecodeBcd: five BCD digits of the value in 10 kHz steps, then the nibble whose suffix
+	// gives the rest below 10 kHz, in 100 Hz (a rest that no suffix gives takes nibble 1, whose suffix is empty).
+	public void EncodeBcd(int index, double value)
+	{
+		int steps = (int)Math.Round(value * 10000.0);
+		int digits = steps / 100;
+		int nibble = Array.IndexOf(new int[] { 0, -1, 25, 33, -1, 50, -1, 75 }, steps % 100);
+		if (nibble < 0)
+		{
+			nibble = 1;
+		}
+		this.payload[index] = (byte)((digits / 10000 << 4) | (digits / 1000 % 10));
+		this.payload[index + 1] = (byte)((digits / 100 % 10 << 4) | (digits / 10 % 10));
+		this.payload[index + 2] = (byte)((digits % 10 << 4) | nibble);
+	}
 	public void Reset()
 	{
 		this.isValid = false;

@@ -39,57 +39,41 @@ public class RadioTests : IDisposable
 		this.radio.Kill();
 		Directory.Delete(this.folder, true);
 	}
-	private string Row(int index)
-	{
-		return string.Join(" ", this.form.list.Items[index].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(item => item.Text));
-	}
-	// Clicks the button and answers the caption of the message box that it opens (closing it), or null.
-	private string Click(ToolStripButton button)
-	{
-		string caption = null;
-		using (Timer timer = new Timer())
-		{
-			timer.Interval = 100;
-			timer.Tick += (sender, e) =>
-			{
-				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != this.form);
-				if (box != null)
-				{
-					caption = box.Text;
-					box.Close();
-				}
-			};
-			timer.Start();
-			button.PerformClick();
-		}
-		return caption;
-	}
 	[Fact]
 	public void ReadShowsTheRadiosChannels()
 	{
-		Assert.Null(this.Click(this.form.readButton));
-		Assert.Equal("1 146.520 146.520 0 0 0 0 0 1 0 0 0 1", this.Row(0));
-		Assert.Equal("2 145.655 145.0525 -0.6 1 12 0 0 1 1 0 0 2", this.Row(1));
-		Assert.Equal("3 145.5 146.0075 -54 0 0 0 0 0 0 0 0 -1", this.Row(2));
-		Assert.Equal("4", this.Row(3));
+		Assert.Null(MainFormTests.MessageAfter(this.form.readButton.PerformClick));
+		Assert.Equal("1 146.520 146.520 0 0 0 0 0 1 0 0 0 1", MainFormTests.Row(this.form, 0));
+		Assert.Equal("2 145.655 145.0525 -0.6 1 12 0 0 1 1 0 0 2", MainFormTests.Row(this.form, 1));
+		Assert.Equal("3 145.5 146.0075 -54 0 0 0 0 0 0 0 0 -1", MainFormTests.Row(this.form, 2));
+		Assert.Equal("4", MainFormTests.Row(this.form, 3));
 		Assert.Equal(2, this.form.status.Count());
 	}
 	[Fact]
 	public void WriteStoresTheProgramsImage()
 	{
 		byte[] image = File.ReadAllBytes(this.memory);
-		Assert.Null(this.Click(this.form.readButton));
+		Assert.Null(MainFormTests.MessageAfter(this.form.readButton.PerformClick));
 		File.Delete(this.memory);
-		Assert.Null(this.Click(this.form.writeButton));
+		Assert.Null(MainFormTests.MessageAfter(this.form.writeButton.PerformClick));
 		Assert.Equal(image, File.ReadAllBytes(this.memory));
+	}
+	[Fact]
+	public void ChangedSettingIsWrittenPacked()
+	{
+		Assert.Null(MainFormTests.MessageAfter(this.form.readButton.PerformClick));
+		Assert.Equal(2, this.form.settingBoxes[8].Value);
+		this.form.settingBoxes[9].Value = 5;
+		Assert.Null(MainFormTests.MessageAfter(this.form.writeButton.PerformClick));
+		Assert.Equal(0x58, File.ReadAllBytes(this.memory)[6]);
 	}
 	[Fact]
 	public void PortWithoutRadioEndsInMessage()
 	{
-		Assert.Null(this.Click(this.form.readButton));
+		Assert.Null(MainFormTests.MessageAfter(this.form.readButton.PerformClick));
 		this.form.portBox.Text = Path.Combine(this.folder, "none");
-		Assert.Equal("Read failed on " + this.form.portBox.Text, this.Click(this.form.readButton));
-		Assert.Equal("4", this.Row(3));
-		Assert.Equal("1 146.520 146.520 0 0 0 0 0 1 0 0 0 1", this.Row(0));
+		Assert.Equal("Read failed on " + this.form.portBox.Text, MainFormTests.MessageAfter(this.form.readButton.PerformClick));
+		Assert.Equal("4", MainFormTests.Row(this.form, 3));
+		Assert.Equal("1 146.520 146.520 0 0 0 0 0 1 0 0 0 1", MainFormTests.Row(this.form, 0));
 	}
 }
