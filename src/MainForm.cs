@@ -6,7 +6,7 @@ using System.Windows.Forms;
 sealed class MainForm : System.Windows.Forms.Form
 {
 	internal CalibrationData calibration;
-	internal MeasurementPacket[] packets;
+	internal ChannelMemory[] channels;
 	internal StatusRecord status;
 	internal System.Windows.Forms.ToolStripComboBox portBox;
 	internal System.Windows.Forms.ToolStripButton readButton;
@@ -39,13 +39,13 @@ sealed class MainForm : System.Windows.Forms.Form
 		{
 			this.list.Columns.Add(column);
 		}
-		this.packets = new MeasurementPacket[16];
+		this.channels = new ChannelMemory[16];
 		for (int i = 0; i < 16; i++)
 		{
-			this.packets[i] = new MeasurementPacket();
-			this.packets[i].Channel(i + 1);
-			this.packets[i].calibration = this.calibration;
-			this.packets[i].Reset();
+			this.channels[i] = new ChannelMemory();
+			this.channels[i].Channel(i + 1);
+			this.channels[i].calibration = this.calibration;
+			this.channels[i].Reset();
 			this.list.Items.Add(string.Empty);
 			this.ShowRow(i);
 		}
@@ -130,17 +130,17 @@ sealed class MainForm : System.Windows.Forms.Form
 			return;
 		}
 		this.edited = this.list.SelectedIndices[0];
-		MeasurementPacket packet = this.packets[this.edited];
-		this.startBox.Text = packet.Start().ToString();
-		this.endBox.Text = packet.End().ToString();
-		this.kindBox.SelectedIndex = packet.Kind();
-		this.valueBoxes[0].Value = packet.FirstValue();
-		this.valueBoxes[1].Value = packet.SecondValue();
-		this.valueBoxes[2].Value = packet.Mode();
-		this.flagBoxes[0].Checked = packet.Enabled() == 1;
-		this.flagBoxes[1].Checked = packet.Locked() == 1;
-		this.flagBoxes[2].Checked = packet.Beep() == 1;
-		this.flagBoxes[3].Checked = packet.Inverted() == 1;
+		ChannelMemory channel = this.channels[this.edited];
+		this.startBox.Text = channel.Start().ToString();
+		this.endBox.Text = channel.End().ToString();
+		this.kindBox.SelectedIndex = channel.Kind();
+		this.valueBoxes[0].Value = channel.FirstValue();
+		this.valueBoxes[1].Value = channel.SecondValue();
+		this.valueBoxes[2].Value = channel.Mode();
+		this.flagBoxes[0].Checked = channel.Enabled() == 1;
+		this.flagBoxes[1].Checked = channel.Locked() == 1;
+		this.flagBoxes[2].Checked = channel.Beep() == 1;
+		this.flagBoxes[3].Checked = channel.Inverted() == 1;
 	}
 	private void ApplyClick(object sender, EventArgs e)
 	{
@@ -151,24 +151,24 @@ sealed class MainForm : System.Windows.Forms.Form
 			MessageBox.Show(this, "Start and End must be frequencies from 0 to below 1000.", "Apply failed");
 			return;
 		}
-		MeasurementPacket packet = this.packets[this.edited];
-		packet.Kind(((ConfigValue)this.kindBox.SelectedItem).Number());
-		packet.FirstValue((int)this.valueBoxes[0].Value);
-		packet.SecondValue((int)this.valueBoxes[1].Value);
-		packet.Mode((int)this.valueBoxes[2].Value);
-		packet.Enabled(this.flagBoxes[0].Checked ? 1 : 0);
-		packet.Locked(this.flagBoxes[1].Checked ? 1 : 0);
-		packet.Beep(this.flagBoxes[2].Checked ? 1 : 0);
-		packet.Inverted(this.flagBoxes[3].Checked ? 1 : 0);
-		packet.PackFlags();
+		ChannelMemory channel = this.channels[this.edited];
+		channel.Kind(((ConfigValue)this.kindBox.SelectedItem).Number());
+		channel.FirstValue((int)this.valueBoxes[0].Value);
+		channel.SecondValue((int)this.valueBoxes[1].Value);
+		channel.Mode((int)this.valueBoxes[2].Value);
+		channel.Enabled(this.flagBoxes[0].Checked ? 1 : 0);
+		channel.Locked(this.flagBoxes[1].Checked ? 1 : 0);
+		channel.Beep(this.flagBoxes[2].Checked ? 1 : 0);
+		channel.Inverted(this.flagBoxes[3].Checked ? 1 : 0);
+		channel.PackFlags();
 		// Parse reads Kind from bit 7 of payload[2] and payload[5], which PackValues keeps.
-		int kindBit = packet.Kind() == 2 ? 128 : 0;
-		packet.payload[2] = (byte)((packet.payload[2] & 127) | kindBit);
-		packet.payload[5] = (byte)((packet.payload[5] & 127) | kindBit);
-		packet.PackValues();
-		packet.EncodeBcd(6, start);
-		packet.EncodeBcd(9, end);
-		packet.Parse();
+		int kindBit = channel.Kind() == 2 ? 128 : 0;
+		channel.payload[2] = (byte)((channel.payload[2] & 127) | kindBit);
+		channel.payload[5] = (byte)((channel.payload[5] & 127) | kindBit);
+		channel.PackValues();
+		channel.EncodeBcd(6, start);
+		channel.EncodeBcd(9, end);
+		channel.Parse();
 		this.ShowRow(this.edited);
 	}
 	private void ChangeSetting(object sender, EventArgs e)
@@ -178,11 +178,11 @@ sealed class MainForm : System.Windows.Forms.Form
 	}
 	private void ShowRow(int index)
 	{
-		MeasurementPacket packet = this.packets[index];
-		string[] texts = new string[] { packet.Channel().ToString() };
-		if (packet.isValid)
+		ChannelMemory channel = this.channels[index];
+		string[] texts = new string[] { channel.Channel().ToString() };
+		if (channel.isValid)
 		{
-			texts = new string[] { texts[0], packet.StartText(), packet.EndText(), new string[] { string.Empty, "-", "+" }[packet.Trend()] + packet.DifferenceText(), packet.Kind().ToString(), packet.FirstValue().ToString(), packet.SecondValue().ToString(), packet.Mode().ToString(), packet.Enabled().ToString(), packet.Locked().ToString(), packet.Beep().ToString(), packet.Inverted().ToString(), packet.Status().ToString() };
+			texts = new string[] { texts[0], channel.StartText(), channel.EndText(), new string[] { string.Empty, "-", "+" }[channel.Trend()] + channel.DifferenceText(), channel.Kind().ToString(), channel.FirstValue().ToString(), channel.SecondValue().ToString(), channel.Mode().ToString(), channel.Enabled().ToString(), channel.Locked().ToString(), channel.Beep().ToString(), channel.Inverted().ToString(), channel.Status().ToString() };
 		}
 		bool selected = this.list.Items[index].Selected;
 		this.list.Items[index] = new System.Windows.Forms.ListViewItem(texts);
@@ -203,14 +203,14 @@ sealed class MainForm : System.Windows.Forms.Form
 		}
 		for (int i = 0; i < 16; i++)
 		{
-			Array.Copy(image, 10 + 15 * i, this.packets[i].payload, 0, 15);
-			if ((this.packets[i].payload[0] & 128) != 0)
+			Array.Copy(image, 10 + 15 * i, this.channels[i].payload, 0, 15);
+			if ((this.channels[i].payload[0] & 128) != 0)
 			{
-				this.packets[i].Reset();
+				this.channels[i].Reset();
 			}
 			else
 			{
-				this.packets[i].Parse();
+				this.channels[i].Parse();
 			}
 			this.ShowRow(i);
 		}
@@ -223,7 +223,7 @@ sealed class MainForm : System.Windows.Forms.Form
 		Array.Copy(this.status.bytes, image, 10);
 		for (int i = 0; i < 16; i++)
 		{
-			Array.Copy(this.packets[i].payload, 0, image, 10 + 15 * i, 15);
+			Array.Copy(this.channels[i].payload, 0, image, 10 + 15 * i, 15);
 		}
 		this.Exchange((byte)'W', image);
 	}

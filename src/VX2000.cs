@@ -90,7 +90,7 @@ public sealed class ConfigValue
 		this.text = value;
 	}
 }
-sealed class MeasurementPacket
+sealed class ChannelMemory
 {
 	public byte[] payload;
 	public CalibrationData calibration;
@@ -115,7 +115,7 @@ sealed class MeasurementPacket
 	private double difference;
 	private string differenceText;
 	private double decodedValue;
-	public MeasurementPacket()
+	public ChannelMemory()
 	{
 		this.payload = new byte[15];
 		this.Kind(0);

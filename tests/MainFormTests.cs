@@ -59,7 +59,7 @@ public class MainFormTests
 			form.valueBoxes[2].Value = 2;
 			form.flagBoxes[2].Checked = true;
 			Assert.Null(MessageAfter(form.applyButton.PerformClick));
-			Assert.Equal(new byte[] { 26, 0, 151, 0, 0, 128, 0x14, 0x56, 0x12, 0x14, 0x49, 0x87, 0, 0, 0 }, form.packets[2].payload);
+			Assert.Equal(new byte[] { 26, 0, 151, 0, 0, 128, 0x14, 0x56, 0x12, 0x14, 0x49, 0x87, 0, 0, 0 }, form.channels[2].payload);
 			Assert.Equal("3 145.6125 144.9875 -0.6 2 23 0 2 0 1 1 0 -1", Row(form, 2));
 			form.kindBox.SelectedIndex = 1;
 			Assert.Null(MessageAfter(form.applyButton.PerformClick));
