@@ -5,7 +5,7 @@ using System.Windows.Forms;
 // channel's editor under them and the settings beside them.
 sealed class MainForm : System.Windows.Forms.Form
 {
-	internal CalibrationData calibration;
+	internal Band band;
 	internal ChannelMemory[] channels;
 	internal StatusRecord status;
 	internal System.Windows.Forms.ToolStripComboBox portBox;
@@ -24,10 +24,10 @@ sealed class MainForm : System.Windows.Forms.Form
 	{
 		this.Text = "VX2000";
 		this.ClientSize = new System.Drawing.Size(900, 500);
-		this.calibration = new CalibrationData();
-		this.calibration.MinLimit(136.0);
-		this.calibration.MaxLimit(174.0);
-		this.calibration.Reference(145.5);
+		this.band = new Band();
+		this.band.MinLimit(136.0);
+		this.band.MaxLimit(174.0);
+		this.band.Reference(145.5);
 		this.status = new StatusRecord();
 		this.list = new System.Windows.Forms.ListView();
 		this.list.View = View.Details;
@@ -44,7 +44,7 @@ sealed class MainForm : System.Windows.Forms.Form
 		{
 			this.channels[i] = new ChannelMemory();
 			this.channels[i].Channel(i + 1);
-			this.channels[i].calibration = this.calibration;
+			this.channels[i].band = this.band;
 			this.channels[i].Reset();
 			this.list.Items.Add(string.Empty);
 			this.ShowRow(i);

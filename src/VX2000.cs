@@ -93,7 +93,7 @@ public sealed class ConfigValue
 sealed class ChannelMemory
 {
 	public byte[] payload;
-	public CalibrationData calibration;
+	public Band band;
 	private int channel;
 	public bool isValid;
 	private bool outOfRange;
@@ -286,16 +286,16 @@ sealed class ChannelMemory
 		this.Inverted(((int)b & 32) >> 5);
 		this.StartText(this.DecodeBcd(6));
 		this.Start(this.decodedValue);
-		if (this.Start() < this.calibration.MinLimit() || this.Start() > this.calibration.MaxLimit())
+		if (this.Start() < this.band.MinLimit() || this.Start() > this.band.MaxLimit())
 		{
-			this.StartText(this.calibration.Reference().ToString());
+			this.StartText(this.band.Reference().ToString());
 			this.OutOfRange(true);
 		}
 		this.EndText(this.DecodeBcd(9));
 		this.End(this.decodedValue);
-		if (this.End() < this.calibration.MinLimit() || this.End() > this.calibration.MaxLimit())
+		if (this.End() < this.band.MinLimit() || this.End() > this.band.MaxLimit())
 		{
-			this.EndText(this.calibration.Reference().ToString());
+			this.EndText(this.band.Reference().ToString());
 			this.OutOfRange(true);
 		}
 		if (this.Start() > this.End())
@@ -612,7 +612,7 @@ sealed class ImageResources
 		return (System.Drawing.Bitmap)ImageResources.ResourceManager().GetObject(StringResources.LoadString(-1040719922), ImageResources.resourceCulture);
 	}
 }
-sealed class CalibrationData
+sealed class Band
 {
 	private int index;
 	private int deviceAddress;
@@ -628,7 +628,7 @@ sealed class CalibrationData
 	private double threshold;
 	private string label;
 	private string description;
-	public CalibrationData()
+	public Band()
 	{
 		this.Index(0);
 		this.DeviceAddress(102);
