@@ -12,8 +12,8 @@ sealed class MainForm : System.Windows.Forms.Form
 	internal System.Windows.Forms.ToolStripButton readButton;
 	internal System.Windows.Forms.ToolStripButton writeButton;
 	internal System.Windows.Forms.ListView list;
-	internal NumericTextBox startBox;
-	internal NumericTextBox endBox;
+	internal NumericTextBox receiveBox;
+	internal NumericTextBox transmitBox;
 	internal System.Windows.Forms.ComboBox kindBox;
 	internal System.Windows.Forms.NumericUpDown[] valueBoxes;
 	internal System.Windows.Forms.CheckBox[] flagBoxes;
@@ -35,7 +35,7 @@ sealed class MainForm : System.Windows.Forms.Form
 		this.list.MultiSelect = false;
 		this.list.SelectedIndexChanged += this.SelectRow;
 		this.list.Dock = DockStyle.Fill;
-		foreach (string column in new string[] { "Channel", "Start", "End", "Offset", "Kind", "First", "Second", "Mode", "Enabled", "Locked", "Beep", "Inverted", "Status" })
+		foreach (string column in new string[] { "Channel", "Receive", "Transmit", "Offset", "Kind", "First", "Second", "Mode", "Enabled", "Locked", "Beep", "Inverted", "Status" })
 		{
 			this.list.Columns.Add(column);
 		}
@@ -58,8 +58,8 @@ sealed class MainForm : System.Windows.Forms.Form
 		System.Windows.Forms.FlowLayoutPanel editor = new System.Windows.Forms.FlowLayoutPanel();
 		editor.Dock = DockStyle.Bottom;
 		editor.AutoSize = true;
-		this.startBox = (NumericTextBox)this.AddField(editor, "Start", new NumericTextBox());
-		this.endBox = (NumericTextBox)this.AddField(editor, "End", new NumericTextBox());
+		this.receiveBox = (NumericTextBox)this.AddField(editor, "Receive", new NumericTextBox());
+		this.transmitBox = (NumericTextBox)this.AddField(editor, "Transmit", new NumericTextBox());
 		this.kindBox = (System.Windows.Forms.ComboBox)this.AddField(editor, "Kind", new System.Windows.Forms.ComboBox());
 		this.kindBox.DropDownStyle = ComboBoxStyle.DropDownList;
 		this.kindBox.FormattingEnabled = true;
@@ -131,8 +131,8 @@ sealed class MainForm : System.Windows.Forms.Form
 		}
 		this.edited = this.list.SelectedIndices[0];
 		ChannelMemory channel = this.channels[this.edited];
-		this.startBox.Text = channel.Start().ToString();
-		this.endBox.Text = channel.End().ToString();
+		this.receiveBox.Text = channel.ReceiveFrequency().ToString();
+		this.transmitBox.Text = channel.TransmitFrequency().ToString();
 		this.kindBox.SelectedIndex = channel.Kind();
 		this.valueBoxes[0].Value = channel.FirstValue();
 		this.valueBoxes[1].Value = channel.SecondValue();
@@ -144,11 +144,11 @@ sealed class MainForm : System.Windows.Forms.Form
 	}
 	private void ApplyClick(object sender, EventArgs e)
 	{
-		double start;
-		double end;
-		if (!double.TryParse(this.startBox.Text, out start) || !double.TryParse(this.endBox.Text, out end) || start < 0.0 || end < 0.0 || start >= 1000.0 || end >= 1000.0)
+		double receive;
+		double transmit;
+		if (!double.TryParse(this.receiveBox.Text, out receive) || !double.TryParse(this.transmitBox.Text, out transmit) || receive < 0.0 || transmit < 0.0 || receive >= 1000.0 || transmit >= 1000.0)
 		{
-			MessageBox.Show(this, "Start and End must be frequencies from 0 to below 1000.", "Apply failed");
+			MessageBox.Show(this, "Receive and Transmit must be frequencies from 0 to below 1000.", "Apply failed");
 			return;
 		}
 		ChannelMemory channel = this.channels[this.edited];
@@ -166,8 +166,8 @@ sealed class MainForm : System.Windows.Forms.Form
 		channel.payload[2] = (byte)((channel.payload[2] & 127) | kindBit);
 		channel.payload[5] = (byte)((channel.payload[5] & 127) | kindBit);
 		channel.PackValues();
-		channel.EncodeBcd(6, start);
-		channel.EncodeBcd(9, end);
+		channel.EncodeBcd(6, receive);
+		channel.EncodeBcd(9, transmit);
 		channel.Parse();
 		this.ShowRow(this.edited);
 	}
@@ -182,7 +182,7 @@ sealed class MainForm : System.Windows.Forms.Form
 		string[] texts = new string[] { channel.Channel().ToString() };
 		if (channel.isValid)
 		{
-			texts = new string[] { texts[0], channel.StartText(), channel.EndText(), new string[] { string.Empty, "-", "+" }[channel.Trend()] + channel.DifferenceText(), channel.Kind().ToString(), channel.FirstValue().ToString(), channel.SecondValue().ToString(), channel.Mode().ToString(), channel.Enabled().ToString(), channel.Locked().ToString(), channel.Beep().ToString(), channel.Inverted().ToString(), channel.Status().ToString() };
+			texts = new string[] { texts[0], channel.ReceiveFrequencyText(), channel.TransmitFrequencyText(), new string[] { string.Empty, "-", "+" }[channel.Shift()] + channel.OffsetText(), channel.Kind().ToString(), channel.FirstValue().ToString(), channel.SecondValue().ToString(), channel.Mode().ToString(), channel.Enabled().ToString(), channel.Locked().ToString(), channel.Beep().ToString(), channel.Inverted().ToString(), channel.Status().ToString() };
 		}
 		bool selected = this.list.Items[index].Selected;
 		this.list.Items[index] = new System.Windows.Forms.ListViewItem(texts);

@@ -107,13 +107,13 @@ sealed class ChannelMemory
 	private int beep;
 	private int inverted;
 	private int mode;
-	private int trend;
-	private double end;
-	private string endText;
-	private double start;
-	private string startText;
-	private double difference;
-	private string differenceText;
+	private int shift;
+	private double transmitFrequency;
+	private string transmitFrequencyText;
+	private double receiveFrequency;
+	private string receiveFrequencyText;
+	private double offset;
+	private string offsetText;
 	private double decodedValue;
 	public ChannelMemory()
 	{
@@ -219,61 +219,61 @@ sealed class ChannelMemory
 	{
 		this.mode = value;
 	}
-	public int Trend()
+	public int Shift()
 	{
-		return this.trend;
+		return this.shift;
 	}
-	public void Trend(int value)
+	public void Shift(int value)
 	{
-		this.trend = value;
+		this.shift = value;
 	}
-	public double End()
+	public double TransmitFrequency()
 	{
-		return this.end;
+		return this.transmitFrequency;
 	}
-	public void End(double value)
+	public void TransmitFrequency(double value)
 	{
-		this.end = value;
+		this.transmitFrequency = value;
 	}
-	public string EndText()
+	public string TransmitFrequencyText()
 	{
-		return this.endText;
+		return this.transmitFrequencyText;
 	}
-	public void EndText(string value)
+	public void TransmitFrequencyText(string value)
 	{
-		this.endText = value;
+		this.transmitFrequencyText = value;
 	}
-	public double Start()
+	public double ReceiveFrequency()
 	{
-		return this.start;
+		return this.receiveFrequency;
 	}
-	public void Start(double value)
+	public void ReceiveFrequency(double value)
 	{
-		this.start = value;
+		this.receiveFrequency = value;
 	}
-	public string StartText()
+	public string ReceiveFrequencyText()
 	{
-		return this.startText;
+		return this.receiveFrequencyText;
 	}
-	public void StartText(string value)
+	public void ReceiveFrequencyText(string value)
 	{
-		this.startText = value;
+		this.receiveFrequencyText = value;
 	}
-	public double Difference()
+	public double Offset()
 	{
-		return this.difference;
+		return this.offset;
 	}
-	public void Difference(double value)
+	public void Offset(double value)
 	{
-		this.difference = value;
+		this.offset = value;
 	}
-	public string DifferenceText()
+	public string OffsetText()
 	{
-		return this.differenceText;
+		return this.offsetText;
 	}
-	public void DifferenceText(string value)
+	public void OffsetText(string value)
 	{
-		this.differenceText = value;
+		this.offsetText = value;
 	}
 	public void Parse()
 	{
@@ -284,37 +284,37 @@ sealed class ChannelMemory
 		this.Mode(((int)b & 12) >> 2);
 		this.Beep(((int)b & 16) >> 4);
 		this.Inverted(((int)b & 32) >> 5);
-		this.StartText(this.DecodeBcd(6));
-		this.Start(this.decodedValue);
-		if (this.Start() < this.band.MinLimit() || this.Start() > this.band.MaxLimit())
+		this.ReceiveFrequencyText(this.DecodeBcd(6));
+		this.ReceiveFrequency(this.decodedValue);
+		if (this.ReceiveFrequency() < this.band.MinLimit() || this.ReceiveFrequency() > this.band.MaxLimit())
 		{
-			this.StartText(this.band.Reference().ToString());
+			this.ReceiveFrequencyText(this.band.Reference().ToString());
 			this.OutOfRange(true);
 		}
-		this.EndText(this.DecodeBcd(9));
-		this.End(this.decodedValue);
-		if (this.End() < this.band.MinLimit() || this.End() > this.band.MaxLimit())
+		this.TransmitFrequencyText(this.DecodeBcd(9));
+		this.TransmitFrequency(this.decodedValue);
+		if (this.TransmitFrequency() < this.band.MinLimit() || this.TransmitFrequency() > this.band.MaxLimit())
 		{
-			this.EndText(this.band.Reference().ToString());
+			this.TransmitFrequencyText(this.band.Reference().ToString());
 			this.OutOfRange(true);
 		}
-		if (this.Start() > this.End())
+		if (this.ReceiveFrequency() > this.TransmitFrequency())
 		{
-			this.Trend(1);
-			this.Difference(this.Start() - this.End());
-			this.DifferenceText(Math.Round(this.Difference(), 1).ToString());
+			this.Shift(1);
+			this.Offset(this.ReceiveFrequency() - this.TransmitFrequency());
+			this.OffsetText(Math.Round(this.Offset(), 1).ToString());
 		}
-		else if (this.End() > this.Start())
+		else if (this.TransmitFrequency() > this.ReceiveFrequency())
 		{
-			this.Trend(2);
-			this.Difference(this.End() - this.Start());
-			this.DifferenceText(Math.Round(this.Difference(), 1).ToString());
+			this.Shift(2);
+			this.Offset(this.TransmitFrequency() - this.ReceiveFrequency());
+			this.OffsetText(Math.Round(this.Offset(), 1).ToString());
 		}
 		else
 		{
-			this.Trend(0);
-			this.DifferenceText(StringResources.LoadString(-1040725138));
-			this.Difference(0.0);
+			this.Shift(0);
+			this.OffsetText(StringResources.LoadString(-1040725138));
+			this.Offset(0.0);
 		}
 		this.DetermineStatus();
 		this.Kind(0);
@@ -484,9 +484,9 @@ sealed class ChannelMemory
 	public void Reset()
 	{
 		this.isValid = false;
-		this.Start(145.5);
-		this.End(145.5);
-		this.Difference(0.0);
+		this.ReceiveFrequency(145.5);
+		this.TransmitFrequency(145.5);
+		this.Offset(0.0);
 		this.Kind(0);
 		this.SecondValue(0);
 		this.FirstValue(0);
@@ -495,7 +495,7 @@ sealed class ChannelMemory
 		this.Status(0);
 		this.Inverted(0);
 		this.Beep(0);
-		this.Trend(0);
+		this.Shift(0);
 		this.Status(0);
 	}
 }

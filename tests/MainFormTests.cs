@@ -48,12 +48,12 @@ public class MainFormTests
 		{
 			form.Show();
 			form.list.Items[2].Selected = true;
-			Assert.Equal("145.5", form.startBox.Text);
-			form.startBox.Text = "-";
+			Assert.Equal("145.5", form.receiveBox.Text);
+			form.receiveBox.Text = "-";
 			Assert.Equal("Apply failed", MessageAfter(form.applyButton.PerformClick));
 			Assert.Equal("3", Row(form, 2));
-			form.startBox.Text = "145.6125";
-			form.endBox.Text = "144.9875";
+			form.receiveBox.Text = "145.6125";
+			form.transmitBox.Text = "144.9875";
 			form.kindBox.SelectedIndex = 2;
 			form.valueBoxes[0].Value = 23;
 			form.valueBoxes[2].Value = 2;
