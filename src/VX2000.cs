@@ -279,11 +279,11 @@ sealed class ChannelMemory
 	{
 		byte b = this.payload[0];
 		this.isValid = ((this.payload[0] & 128) == 0);
-		this.Enabled(((int)b & 1) >> 0);
-		this.Locked(((int)b & 2) >> 1);
-		this.Mode(((int)b & 12) >> 2);
-		this.Beep(((int)b & 16) >> 4);
-		this.Inverted(((int)b & 32) >> 5);
+		this.Enabled(b & 1);
+		this.Locked((b & 2) >> 1);
+		this.Mode((b & 12) >> 2);
+		this.Beep((b & 16) >> 4);
+		this.Inverted((b & 32) >> 5);
 		this.ReceiveFrequencyText(this.DecodeBcd(6));
 		this.ReceiveFrequency(this.decodedValue);
 		if (this.ReceiveFrequency() < this.band.MinLimit() || this.ReceiveFrequency() > this.band.MaxLimit())
@@ -326,13 +326,13 @@ sealed class ChannelMemory
 		}
 		if (this.payload[2] > 0)
 		{
-			this.Kind(((int)(this.payload[2] & 128) >> 7) + 1);
-			this.FirstValue((int)(this.payload[2] & 127));
+			this.Kind(((this.payload[2] & 128) >> 7) + 1);
+			this.FirstValue(this.payload[2] & 127);
 		}
 		if (this.payload[5] > 0)
 		{
-			this.Kind(((int)(this.payload[5] & 128) >> 7) + 1);
-			this.SecondValue((int)(this.payload[5] & 127));
+			this.Kind(((this.payload[5] & 128) >> 7) + 1);
+			this.SecondValue(this.payload[5] & 127);
 		}
 		if (this.SecondValue() == 0 && this.FirstValue() == 0)
 		{
@@ -341,12 +341,12 @@ sealed class ChannelMemory
 	}
 	public void DetermineStatus()
 	{
-		if ((int)this.payload[12] == this.Channel())
+		if (this.payload[12] == this.Channel())
 		{
 			this.Status(1);
 			return;
 		}
-		if ((int)this.payload[13] == this.Channel())
+		if (this.payload[13] == this.Channel())
 		{
 			this.Status(2);
 			return;
@@ -382,7 +382,7 @@ sealed class ChannelMemory
 			}
 			else
 			{
-				value = (int)((byte)this.FirstValue());
+				value = (byte)this.FirstValue();
 			}
 			this.payload[2] &= 128;
 			this.payload[2] |= (byte)value;
@@ -392,7 +392,7 @@ sealed class ChannelMemory
 			}
 			else
 			{
-				value = (int)((byte)this.SecondValue());
+				value = (byte)this.SecondValue();
 			}
 			this.payload[5] &= 128;
 			this.payload[5] |= (byte)value;
@@ -407,7 +407,7 @@ sealed class ChannelMemory
 			}
 			else
 			{
-				value = (int)((byte)this.FirstValue());
+				value = (byte)this.FirstValue();
 			}
 			this.payload[2] &= 128;
 			this.payload[2] |= (byte)value;
@@ -417,7 +417,7 @@ sealed class ChannelMemory
 			}
 			else
 			{
-				value = (int)((byte)this.SecondValue());
+				value = (byte)this.SecondValue();
 			}
 			this.payload[5] &= 128;
 			this.payload[5] += (byte)value;
@@ -918,27 +918,27 @@ sealed class StatusRecord
 	public void Parse()
 	{
 		byte b = this.bytes[5];
-		this.Flag0((int)(b & 1));
-		this.Flag1((int)(b & 2) >> 1);
-		this.Flag2((int)(b & 4) >> 2);
-		this.Flag3((int)(b & 8) >> 3);
-		this.Flag4((int)(b & 16) >> 4);
-		this.Flag5((int)(b & 32) >> 5);
-		this.Flag6((int)(b & 64) >> 6);
-		this.Flag7((int)(b & 128) >> 7);
+		this.Flag0(b & 1);
+		this.Flag1((b & 2) >> 1);
+		this.Flag2((b & 4) >> 2);
+		this.Flag3((b & 8) >> 3);
+		this.Flag4((b & 16) >> 4);
+		this.Flag5((b & 32) >> 5);
+		this.Flag6((b & 64) >> 6);
+		this.Flag7((b & 128) >> 7);
 		b = this.bytes[6];
-		int count = (int)(b & 15);
+		int count = b & 15;
 		if (count > 0)
 		{
 			count /= 4;
 		}
 		this.Count(count);
-		this.Level((int)(b & 240) >> 4);
+		this.Level((b & 240) >> 4);
 		b = this.bytes[7];
-		this.Enabled((int)(b & 8) >> 3);
-		this.Type((int)(b & 192) >> 6);
-		this.Value1((int)this.bytes[8] & 63);
-		this.Value2((int)this.bytes[9] & 63);
+		this.Enabled((b & 8) >> 3);
+		this.Type((b & 192) >> 6);
+		this.Value1(this.bytes[8] & 63);
+		this.Value2(this.bytes[9] & 63);
 	}
 	public void Pack()
 	{
@@ -973,19 +973,19 @@ static class Scrambler
 		int length = data.Length;
 		int salt = key[1];
 		byte previous = (byte)(length + 11 ^ salt + 7);
-		uint seed = (uint)(((int)key[0] | ((int)key[2] << 8)) + ((int)previous << 3));
+		uint seed = (uint)((key[0] | (key[2] << 8)) + (previous << 3));
 		ushort random = 0;
 		for (int i = 0; i < length; i++)
 		{
 			if ((i & 1) == 0)
 			{
-				seed = (uint)((int)(seed * 214013U) + 2531011);
+				seed = seed * 214013U + 2531011U;
 				random = (ushort)(seed >> 16);
 			}
 			byte mask = (byte)random;
-			random = (ushort)((uint)random >> 8);
+			random = (ushort)(random >> 8);
 			byte current = data[i];
-			data[i] = (byte)((int)current ^ salt ^ (int)previous + 3 ^ (int)mask);
+			data[i] = (byte)(current ^ salt ^ previous + 3 ^ mask);
 			previous = current;
 		}
 		return data;
